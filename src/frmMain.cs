@@ -121,7 +121,8 @@ namespace LorbeRio
          {
             log = new CLogFile("log.htm", "Log");
          }
-         password = System.Security.Principal.WindowsIdentity.GetCurrent().User.ToString();
+         // Mono has no SID: the key comes from the identity's name there
+         password = Type.GetType("Mono.Runtime") != null ? System.Security.Principal.WindowsIdentity.GetCurrent().Name : System.Security.Principal.WindowsIdentity.GetCurrent().User.ToString();
          InitializeComponent();
          connectionList = new List<CConnection>();
          LoadSetup();
@@ -1278,8 +1279,8 @@ namespace LorbeRio
       /// <param name="e"></param>
       private void frmMain_Activated(object sender, EventArgs e)
       {
-         // If state is normal
-         if (WindowState == FormWindowState.Normal)
+         // If state is normal and docked
+         if (WindowState == FormWindowState.Normal && setup.DockToTaskbar != 0)
          {
             // Docking position
             Point p = new Point(0, 0);
