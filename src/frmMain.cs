@@ -1005,6 +1005,8 @@ namespace LorbeRio
       /// <param name="e"></param>
       private void contextMenuLst_Opening(object sender, CancelEventArgs e)
       {
+         // Mono opens the menu before NodeMouseClick selects the node under the mouse
+         trvConnections.SelectedNode = trvConnections.GetNodeAt(trvConnections.PointToClient(Cursor.Position)) ?? trvConnections.SelectedNode;
          if (trvConnections.SelectedNode == null || trvConnections.SelectedNode.Parent == null)
          {
             deleteToolStripMenuItem.Visible = false;

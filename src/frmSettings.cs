@@ -30,6 +30,8 @@ namespace LorbeRio
                 // b records whether a stored resolution could be selected. If it is false, the
                 // first list entry is forced further down.
                 cboResolution.SelectedItem = _connection.Resolution;
+                // Mono drops the selection for a size that is not listed; .NET keeps the first mode
+                if (cboResolution.SelectedIndex < 0 && _connection.Resolution != null) cboResolution.SelectedIndex = 0;
                 b = true;
             }
 
