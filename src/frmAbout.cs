@@ -7,8 +7,9 @@ namespace LorbeRio
         public frmAbout()
         {
             InitializeComponent();
-            lblName.Text = Application.ProductName;
-            lblVersion.Text = "Version " + typeof(frmAbout).Assembly.GetName().Version.ToString(3);
+            System.Reflection.AssemblyName assembly = typeof(frmAbout).Assembly.GetName();
+            lblName.Text = assembly.Name;
+            lblVersion.Text = "Version " + assembly.Version.ToString(3);
         }
     }
 }

@@ -5,6 +5,8 @@ namespace LorbeRio.Tests
   using System.Diagnostics;
   using System.IO;
   using System.Linq;
+  using System.Net;
+  using System.Net.Sockets;
   using System.Reflection;
   using System.Threading;
   using System.Windows.Forms;
@@ -113,6 +115,39 @@ namespace LorbeRio.Tests
       Find<Button>(f, b => b.Text.Replace("&", "") == text).PerformClick();
     }
 
+    // Answers the next message box with a button and hands on its text
+    public static void Answer(string button, Action<string> text = null)
+    {
+      OnModal(delegate (Form box)
+      {
+        if (text != null) text((string)Get(box, "msgbox_text"));
+        Click(box, button);
+      });
+    }
+
+    // Answers the next file dialog with a path
+    public static void ChooseFile(string path)
+    {
+      OnModal(delegate (Form dialog)
+      {
+        Find<ComboBox>(dialog, c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+        Find<Button>(dialog, b => b.Text == "Save" || b.Text == "Open").PerformClick();
+      });
+    }
+
+    // Fills the settings dialog's boxes by their names
+    public static void Fill(Form settings, string folder, string name, string server, string resolution, string width = null, string height = null)
+    {
+      ((TextBox)Get(settings, "txtFolder")).Text = folder;
+      ((TextBox)Get(settings, "txtName")).Text = name;
+      ((TextBox)Get(settings, "txtServerName")).Text = server;
+      ((ComboBox)Get(settings, "cmbColorDepth")).SelectedItem = CConnection.Colors.TrueColor;
+      ComboBox cbo = (ComboBox)Get(settings, "cboResolution");
+      cbo.SelectedItem = cbo.Items.Cast<CDevMode>().First(m => m.ToString() == resolution);
+      if (width != null) ((TextBox)Get(settings, "txtWidth")).Text = width;
+      if (height != null) ((TextBox)Get(settings, "txtHeight")).Text = height;
+    }
+
     public static CConnection Connection(string folder, string name, string server)
     {
       CConnection con = new CConnection();
@@ -128,6 +163,72 @@ namespace LorbeRio.Tests
     public static List<CConnection> Connections(frmMain main)
     {
       return (List<CConnection>)Get(main, "connectionList");
+    }
+
+    public static void Save(frmMain main)
+    {
+      Call(main, "SaveConnections", Get(main, "password"));
+    }
+
+    public static void Select(frmMain main, string folder, string name = null)
+    {
+      TreeView tree = (TreeView)Get(main, "trvConnections");
+      TreeNode node = tree.Nodes.Cast<TreeNode>().First(n => n.Text == folder);
+      tree.SelectedNode = name == null ? node : node.Nodes.Cast<TreeNode>().First(n => n.Text == name);
+    }
+
+    public static T Open<T>() where T : Form
+    {
+      return Application.OpenForms.OfType<T>().LastOrDefault();
+    }
+  }
+
+  // A server on this machine that accepts sessions and drops them all when disposed
+  class Server : IDisposable
+  {
+    private TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+    private List<TcpClient> clients = new List<TcpClient>();
+
+    public Server()
+    {
+      listener.Start();
+      Thread accept = new Thread(delegate ()
+      {
+        try
+        {
+          while (true)
+          {
+            TcpClient client = listener.AcceptTcpClient();
+            lock (clients) clients.Add(client);
+          }
+        }
+        catch (SocketException)
+        {
+        }
+      });
+      accept.IsBackground = true;
+      accept.Start();
+    }
+
+    public int Port
+    {
+      get { return ((IPEndPoint)listener.LocalEndpoint).Port; }
+    }
+
+    public string Address
+    {
+      get { return "127.0.0.1:" + Port; }
+    }
+
+    public int Accepted
+    {
+      get { lock (clients) return clients.Count; }
+    }
+
+    public void Dispose()
+    {
+      listener.Stop();
+      lock (clients) foreach (TcpClient client in clients) client.Close();
     }
   }
 }

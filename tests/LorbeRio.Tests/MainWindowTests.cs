@@ -1,0 +1,117 @@
+namespace LorbeRio.Tests
+{
+  using System.Collections.Generic;
+  using System.Drawing;
+  using System.Linq;
+  using System.Net;
+  using System.Threading;
+  using System.Windows.Forms;
+  using Xunit;
+
+  // Jobs 12-14 and the encrypted connections file
+  public class MainWindowTests
+  {
+    [Fact]
+    public void ConnectionsFileIsReadBackOnlyWithTheSameKey()
+    {
+      UI.NewWorkDir();
+      using (frmMain main = UI.Start())
+      {
+        UI.Connections(main).Add(UI.Connection("Office", "alpha", "a"));
+        UI.Save(main);
+        Assert.DoesNotContain("alpha", System.IO.File.ReadAllText("Connections.dat"));
+        UI.Set(main, "connectionList", new List<CConnection>());
+        UI.Call(main, "LoadConnections", "another key");
+        Assert.Empty(UI.Connections(main));
+        UI.Call(main, "LoadConnections", UI.Get(main, "password"));
+        Assert.Equal("alpha", UI.Connections(main).Single().Name);
+      }
+    }
+
+    [Fact]
+    public void DockPlacesTheWindowInABottomCornerAndIsKept()
+    {
+      UI.NewWorkDir();
+      Rectangle area = Screen.PrimaryScreen.WorkingArea;
+      using (frmMain main = UI.Start())
+      {
+        ((ToolStripMenuItem)UI.Get(main, "dockLeft")).PerformClick();
+        Assert.Equal(new Point(0, area.Height - main.Height), main.Location);
+        ((ToolStripMenuItem)UI.Get(main, "dockRight")).PerformClick();
+        Assert.Equal(new Point(area.Width - main.Width, area.Height - main.Height), main.Location);
+        Assert.False(((ToolStripMenuItem)UI.Get(main, "dockLeft")).Checked);
+        main.Close();
+      }
+      using (frmMain main = UI.Start())
+      {
+        Assert.True(((ToolStripMenuItem)UI.Get(main, "dockRight")).Checked);
+        Assert.Equal(2, ((CSetup)UI.Get(main, "setup")).DockToTaskbar);
+      }
+    }
+
+    [Fact]
+    public void UndockedWindowKeepsItsPlace()
+    {
+      UI.NewWorkDir();
+      using (frmMain main = UI.Start())
+      {
+        main.Location = new Point(300, 200);
+        main.Close();
+      }
+      using (frmMain main = UI.Start())
+      {
+        UI.Call(main, "frmMain_Activated", null, null);
+        Assert.Equal(new Point(300, 200), main.Location);
+      }
+    }
+
+    [Fact]
+    public void AboutShowsTheNameAndVersion()
+    {
+      UI.NewWorkDir();
+      using (frmMain main = UI.Start())
+      {
+        string text = null;
+        UI.OnModal(f => { text = string.Join(" ", f.Controls.Cast<Control>().Select(c => c.Text)); UI.Click(f, "OK"); });
+        ((ToolStripMenuItem)UI.Get(main, "aboutToolStripMenuItem")).PerformClick();
+        Assert.Contains("LorbeRio", text);
+        Assert.Contains("1.0.0", text);
+      }
+    }
+
+    [Theory]
+    [InlineData("101", true)]
+    [InlineData("100", false)]
+    [InlineData("99", false)]
+    public void UpdateCheckShowsTheLabelOnlyForANewerVersion(string served, bool shown)
+    {
+      UI.NewWorkDir();
+      int port;
+      using (Server probe = new Server()) port = probe.Port;
+      HttpListener http = new HttpListener();
+      http.Prefixes.Add("http://localhost:" + port + "/");
+      http.Start();
+      new Thread(delegate ()
+      {
+        HttpListenerContext context = http.GetContext();
+        byte[] body = System.Text.Encoding.ASCII.GetBytes(served);
+        context.Response.OutputStream.Write(body, 0, body.Length);
+        context.Response.Close();
+      }) { IsBackground = true }.Start();
+      Properties.Settings.Default["Version"] = "http://localhost:" + port + "/version.txt";
+      try
+      {
+        using (frmMain main = UI.Start())
+        {
+          UI.Call(main, "vTimer_Callback", new object[] { null });
+          Assert.Equal(shown, ((LinkLabel)UI.Get(main, "lblVersion")).Visible);
+        }
+      }
+      finally
+      {
+        Properties.Settings.Default.Reload();
+        http.Close();
+      }
+    }
+  }
+}
