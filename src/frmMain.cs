@@ -1179,6 +1179,8 @@ namespace LorbeRio
          System.Diagnostics.Process p = new System.Diagnostics.Process();
          p.EnableRaisingEvents = false;
          p.StartInfo.FileName = Properties.Settings.Default.Download;
+         // Mono's shell start opens no URL: xdg-open does
+         if (Type.GetType("Mono.Runtime") != null) { p.StartInfo.Arguments = p.StartInfo.FileName; p.StartInfo.FileName = "xdg-open"; }
          p.Start();
       }
 
@@ -1240,8 +1242,8 @@ namespace LorbeRio
             long currentVersion = Convert.ToInt64(sVersion);
             if (newVersion > currentVersion)
             {
-               // show label
-               lblVersion.Invoke(new MethodInvoker((() =>
+               // show label; through the form, as Mono runs Invoke of a control with no handle on this thread
+               Invoke(new MethodInvoker((() =>
                      lblVersion.Visible = true)));
             }
          }

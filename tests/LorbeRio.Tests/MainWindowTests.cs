@@ -1,6 +1,9 @@
 namespace LorbeRio.Tests
 {
+  using System;
   using System.Collections.Generic;
+  using System.Diagnostics;
+  using System.IO;
   using System.Drawing;
   using System.Linq;
   using System.Net;
@@ -83,9 +86,8 @@ namespace LorbeRio.Tests
     [InlineData("101", true)]
     [InlineData("100", false)]
     [InlineData("99", false)]
-    public void UpdateCheckShowsTheLabelOnlyForANewerVersion(string served, bool shown)
+    public void UpdateCheckShowsTheLabelOnlyForANewerVersionAndItOpensTheDownload(string served, bool shown)
     {
-      UI.NewWorkDir();
       int port;
       using (Server probe = new Server()) port = probe.Port;
       HttpListener http = new HttpListener();
@@ -99,16 +101,36 @@ namespace LorbeRio.Tests
         context.Response.Close();
       }) { IsBackground = true }.Start();
       Properties.Settings.Default["Version"] = "http://localhost:" + port + "/version.txt";
+      Properties.Settings.Default["Download"] = "http://localhost:" + port + "/download";
+      // The desktop's opener, as xdg-open is called
+      string dir = UI.NewWorkDir();
+      File.WriteAllText(Path.Combine(dir, "xdg-open"), "#!/bin/sh\necho \"$1\" > \"" + Path.Combine(dir, "opened") + "\"\n");
+      Process.Start("chmod", "+x " + Path.Combine(dir, "xdg-open")).WaitForExit();
+      string path = Environment.GetEnvironmentVariable("PATH");
+      Environment.SetEnvironmentVariable("PATH", dir + ":" + path);
       try
       {
         using (frmMain main = UI.Start())
         {
-          UI.Call(main, "vTimer_Callback", new object[] { null });
-          Assert.Equal(shown, ((LinkLabel)UI.Get(main, "lblVersion")).Visible);
+          // On a thread of its own, as the timer calls it
+          Thread check = new Thread(() => UI.Call(main, "vTimer_Callback", new object[] { null }));
+          check.Start();
+          UI.Pump(() => !check.IsAlive);
+          LinkLabel label = (LinkLabel)UI.Get(main, "lblVersion");
+          Assert.Equal(shown, label.Visible);
+          // Shown by the window's own thread, where it is painted
+          Assert.False(label.InvokeRequired);
+          if (shown)
+          {
+            UI.Call(main, "lblVersion_LinkClicked", null, null);
+            Assert.True(UI.Pump(() => File.Exists(Path.Combine(dir, "opened"))));
+            Assert.Equal("http://localhost:" + port + "/download", File.ReadAllText(Path.Combine(dir, "opened")).Trim());
+          }
         }
       }
       finally
       {
+        Environment.SetEnvironmentVariable("PATH", path);
         Properties.Settings.Default.Reload();
         http.Close();
       }
