@@ -8,7 +8,6 @@ namespace LorbeRio
         public event EventHandler MinimizeEvent;
         public event EventHandler ResizeEvent;
         public event EventHandler CloseEvent;
-        private bool changingVisible;
 
         public frmTopBar()
         {
@@ -24,24 +23,6 @@ namespace LorbeRio
         public bool IsPinned
         {
             get { return chkPin.Checked; }
-        }
-
-        /// <summary>
-        /// Mono dispatches messages while it maps or unmaps a form; a show or hide asked for from
-        /// inside them is dropped, so the outer one is the last word.
-        /// </summary>
-        protected override void SetVisibleCore(bool value)
-        {
-            if (changingVisible) return;
-            changingVisible = true;
-            try
-            {
-                base.SetVisibleCore(value);
-            }
-            finally
-            {
-                changingVisible = false;
-            }
         }
 
         private void btnMinimize_Click(object sender, EventArgs e)
