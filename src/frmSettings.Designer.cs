@@ -239,6 +239,7 @@ namespace LorbeRio
             this.txtHeight.RightToLeft = System.Windows.Forms.RightToLeft.Yes;
             this.txtHeight.Size = new System.Drawing.Size(48, 20);
             this.txtHeight.TabIndex = 18;
+            this.txtHeight.TextChanged += new System.EventHandler(this.txtWidth_TextChanged);
             this.txtHeight.Validated += new System.EventHandler(this.txtHeight_Validated);
             // 
             // btnMeassure

@@ -77,7 +77,8 @@ namespace LorbeRio.Tests
         UI.Fill(settings, "F", "n", "s", "Custom");
         // Non-numbers are trimmed from the end
         width.Text = "12a";
-        Assert.Equal("12", width.Text);
+        height.Text = "3b";
+        Assert.Equal(new[] { "12", "3" }, new[] { width.Text, height.Text });
         // At least 640 x 480
         UI.Call(settings, "txtWidth_Validated", null, null);
         height.Text = "300";
