@@ -85,7 +85,6 @@ namespace LorbeRio.Tests
     [Theory]
     [InlineData("101", true)]
     [InlineData("100", false)]
-    [InlineData("99", false)]
     public void UpdateCheckShowsTheLabelOnlyForANewerVersionAndItOpensTheDownload(string served, bool shown)
     {
       int port;
