@@ -69,6 +69,23 @@ namespace LorbeRio.Tests
     }
 
     [Fact]
+    public void ContextMenuActsOnTheConnectionUnderTheMouse()
+    {
+      UI.NewWorkDir();
+      using (frmMain main = UI.Start())
+      {
+        UI.Connections(main).Add(UI.Connection("Office", "alpha", "a"));
+        UI.Call(main, "populateTree", "Office");
+        UI.Select(main, "Office");
+        TreeView tree = (TreeView)UI.Get(main, "trvConnections");
+        TreeNode alpha = tree.Nodes[0].Nodes[0];
+        Cursor.Position = tree.PointToScreen(new Point(alpha.Bounds.X + 2, alpha.Bounds.Y + 2));
+        UI.Call(main, "contextMenuLst_Opening", null, new System.ComponentModel.CancelEventArgs());
+        Assert.Same(alpha, tree.SelectedNode);
+      }
+    }
+
+    [Fact]
     public void AboutShowsTheNameAndVersion()
     {
       UI.NewWorkDir();
