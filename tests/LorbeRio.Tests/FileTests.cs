@@ -21,9 +21,8 @@ namespace LorbeRio.Tests
     static frmMain StartWith(params string[] names)
     {
       frmMain main = UI.Start();
-      foreach (string name in names) UI.Connections(main).Add(UI.Connection("Office", name, name + ".example"));
+      UI.Add(main, "Office", names);
       UI.Save(main);
-      UI.Call(main, "populateTree", "Office");
       return main;
     }
 

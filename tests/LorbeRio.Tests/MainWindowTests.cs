@@ -74,8 +74,7 @@ namespace LorbeRio.Tests
       UI.NewWorkDir();
       using (frmMain main = UI.Start())
       {
-        UI.Connections(main).Add(UI.Connection("Office", "alpha", "a"));
-        UI.Call(main, "populateTree", "Office");
+        UI.Add(main, "Office", "alpha");
         UI.Select(main, "Office");
         TreeView tree = (TreeView)UI.Get(main, "trvConnections");
         TreeNode alpha = tree.Nodes[0].Nodes[0];

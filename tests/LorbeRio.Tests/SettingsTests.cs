@@ -31,8 +31,7 @@ namespace LorbeRio.Tests
       UI.NewWorkDir();
       using (frmMain main = UI.Start())
       {
-        UI.Connections(main).Add(UI.Connection("Office", "alpha", "a"));
-        UI.Connections(main).Add(UI.Connection("Office", "beta", "b"));
+        UI.Add(main, "Office", "alpha", "beta");
         string said = null;
         bool keptOpen = false;
         UI.OnModal(f =>
@@ -50,7 +49,6 @@ namespace LorbeRio.Tests
 
         // Renaming beta to alpha in the same folder
         said = null;
-        UI.Call(main, "populateTree", "Office");
         UI.Select(main, "Office", "beta");
         UI.OnModal(f =>
         {
@@ -158,8 +156,7 @@ namespace LorbeRio.Tests
       UI.NewWorkDir();
       using (frmMain main = UI.Start())
       {
-        UI.Connections(main).Add(UI.Connection("Office", "alpha", "a"));
-        UI.Call(main, "populateTree", "Office");
+        UI.Add(main, "Office", "alpha");
         UI.Select(main, "Office", "alpha");
         UI.OnModal(f => { ((TextBox)UI.Get(f, "txtServerName")).Text = "changed"; UI.Click(f, "Save"); });
         ((ToolStripMenuItem)UI.Get(main, "editToolStripMenuItem")).PerformClick();
@@ -176,10 +173,8 @@ namespace LorbeRio.Tests
       UI.NewWorkDir();
       using (frmMain main = UI.Start())
       {
-        UI.Connections(main).Add(UI.Connection("Old", "alpha", "a"));
-        UI.Connections(main).Add(UI.Connection("Old", "beta", "b"));
-        UI.Connections(main).Add(UI.Connection("Other", "gamma", "c"));
-        UI.Call(main, "populateTree", "Old");
+        UI.Add(main, "Other", "gamma");
+        UI.Add(main, "Old", "alpha", "beta");
         UI.Select(main, "Old");
         UI.OnModal(f =>
         {
@@ -199,9 +194,7 @@ namespace LorbeRio.Tests
       UI.NewWorkDir();
       using (frmMain main = UI.Start())
       {
-        UI.Connections(main).Add(UI.Connection("Office", "alpha", "a"));
-        UI.Connections(main).Add(UI.Connection("Office", "beta", "b"));
-        UI.Call(main, "populateTree", "Office");
+        UI.Add(main, "Office", "alpha", "beta");
         ToolStripMenuItem delete = (ToolStripMenuItem)UI.Get(main, "deleteToolStripMenuItem");
         UI.Select(main, "Office", "alpha");
         UI.Answer("Cancel");

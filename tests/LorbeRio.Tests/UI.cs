@@ -165,6 +165,13 @@ namespace LorbeRio.Tests
       return (List<CConnection>)Get(main, "connectionList");
     }
 
+    // Adds connections to a folder and shows them in the tree, as a user would find them
+    public static void Add(frmMain main, string folder, params string[] names)
+    {
+      foreach (string name in names) Connections(main).Add(Connection(folder, name, name + ".example"));
+      Call(main, "populateTree", folder);
+    }
+
     public static void Save(frmMain main)
     {
       Call(main, "SaveConnections", Get(main, "password"));
