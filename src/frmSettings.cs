@@ -60,6 +60,7 @@ namespace LorbeRio
                 txtHeight.Text = connection.Resolution.Height.ToString();
             }
             cmbColorDepth.SelectedItem = connection.ColorDepth;
+            if (cmbColorDepth.SelectedIndex < 0) cmbColorDepth.SelectedIndex = 0;
 
             // This falls back to the first mode and shows the stored size in the width and height
             // boxes.

@@ -13,10 +13,18 @@ namespace LorbeRio.Tests
       UI.NewWorkDir();
       using (frmMain main = UI.Start())
       {
-        UI.OnModal(f => { UI.Fill(f, "Office", "alpha", "srv", "Custom", "1024", "768"); UI.Click(f, "Save"); });
+        object depth = null;
+        UI.OnModal(f =>
+        {
+          UI.Fill(f, "Office", "alpha", "srv", "Custom", "1024", "768");
+          // The colour depth is left as shown; an empty one would stop Save on an error box
+          depth = ((ComboBox)UI.Get(f, "cmbColorDepth")).SelectedItem;
+          UI.Click(f, depth == null ? "Cancel" : "Save");
+        });
         ((ToolStripMenuItem)UI.Get(main, "newToolStripMenuItem1")).PerformClick();
+        Assert.Equal(CConnection.Colors.Color256, depth);
         CConnection con = UI.Connections(main).Single();
-        Assert.Equal(new[] { "Office", "alpha", "srv" }, new[] { con.Folder, con.Name, con.ServerName });
+        Assert.Equal(new object[] { "Office", "alpha", "srv", CConnection.Colors.Color256 }, new object[] { con.Folder, con.Name, con.ServerName, con.ColorDepth });
         Assert.Equal("alpha", ((TreeView)UI.Get(main, "trvConnections")).Nodes[0].Nodes[0].Text);
       }
       using (frmMain again = UI.Start())
@@ -163,7 +171,7 @@ namespace LorbeRio.Tests
       }
       using (frmMain main = UI.Start())
       {
-        Assert.Equal("changed", UI.Connections(main).Single().ServerName);
+        Assert.Equal(new object[] { "changed", CConnection.Colors.TrueColor }, new object[] { UI.Connections(main).Single().ServerName, UI.Connections(main).Single().ColorDepth });
       }
     }
 

@@ -141,7 +141,6 @@ namespace LorbeRio.Tests
       ((TextBox)Get(settings, "txtFolder")).Text = folder;
       ((TextBox)Get(settings, "txtName")).Text = name;
       ((TextBox)Get(settings, "txtServerName")).Text = server;
-      ((ComboBox)Get(settings, "cmbColorDepth")).SelectedItem = CConnection.Colors.TrueColor;
       ComboBox cbo = (ComboBox)Get(settings, "cboResolution");
       cbo.SelectedItem = cbo.Items.Cast<CDevMode>().First(m => m.ToString() == resolution);
       if (width != null) ((TextBox)Get(settings, "txtWidth")).Text = width;
