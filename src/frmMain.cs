@@ -609,6 +609,11 @@ namespace LorbeRio
                // Populate the tree
                populateTree(setup.SelectedFolder);
             }
+            catch (Exception ex)
+            {
+               // Not a connection export
+               MessageBox.Show(this, ex.Message, "Error");
+            }
             finally
             {
                // Close the file
@@ -650,9 +655,13 @@ namespace LorbeRio
             // Descriptize the data
             connectionList = (List<CConnection>)x.Deserialize(decrypted);
          }
-         catch
+         catch (FileNotFoundException)
          {
-            // Do nothing
+            // No connections saved yet
+         }
+         catch (Exception e)
+         {
+            MessageBox.Show(this, e.Message, "Error loading connections");
          }
          finally
          {
@@ -776,9 +785,9 @@ namespace LorbeRio
          {
             // Open fullscreen window
             frmRDCFullscreen f = new frmRDCFullscreen(_connection);
-            f.FormClosed += new FormClosedEventHandler(this.frmRDC_FormClosed);
             if (f.Connect())
             {
+               f.FormClosed += new FormClosedEventHandler(this.frmRDC_FormClosed);
                // One more conneciton
                openConnections++;
             }
@@ -794,7 +803,6 @@ namespace LorbeRio
             // Force dekstop mode
             _connection.Desktop = true;
          }
-         r.FormClosed += new FormClosedEventHandler(this.frmRDC_FormClosed);
          // If on a secondary screen
          if (_screen != null)
          {
@@ -815,8 +823,8 @@ namespace LorbeRio
             // or if using ordinary desktop connection
             else
             {
-               r.Left = 0;
-               r.Top = 0;
+               r.Left = Screen.GetWorkingArea(this).Left;
+               r.Top = Screen.GetWorkingArea(this).Top;
                r.ClientSize = new Size(Screen.GetWorkingArea(this).Width, Screen.GetWorkingArea(this).Height);
             }
             r.FormBorderStyle = FormBorderStyle.None;
@@ -829,6 +837,7 @@ namespace LorbeRio
          }
          if (r.Connect())
          {
+            r.FormClosed += new FormClosedEventHandler(this.frmRDC_FormClosed);
             // One more conneciton
             openConnections++;
          }
@@ -882,7 +891,7 @@ namespace LorbeRio
                // Serialize
                x.Serialize(enc, connectionList);
                enc.Close();
-               byte[] b = enc.GetBuffer();
+               byte[] b = enc.ToArray();
                string ss = System.Text.Encoding.UTF8.GetString(b);
                // Encrypt the file
                ss = new CCrypto().EncryptText(ss, _password);
@@ -890,6 +899,11 @@ namespace LorbeRio
                // Write the connections
                rdr.Write(b, 0, b.Length);
                rdr.Close();
+            }
+            else
+            {
+               // The last connection is deleted
+               File.Delete("Connections.dat");
             }
          }
          catch (Exception e)

@@ -170,7 +170,7 @@ namespace LorbeRio
                     rdp.Connect();
                     rdp.Focus();
 
-                    writeLog(String.Format("X: {0}, Y: {1}, W: {2}, H: {3}", this.Left, this.Top, this.Width, this.Bottom));
+                    writeLog(String.Format("X: {0}, Y: {1}, W: {2}, H: {3}", this.Left, this.Top, this.Width, this.Height));
 
                     isConnected = true;
                 }
@@ -226,8 +226,8 @@ namespace LorbeRio
                 }
                 else
                 {
-                    this.Left = 0;
-                    this.Top = 0;
+                    this.Left = Screen.GetWorkingArea(this).Left;
+                    this.Top = Screen.GetWorkingArea(this).Top;
                     ClientSize = new Size(Screen.GetWorkingArea(this).Width, Screen.GetWorkingArea(this).Height);
                 }
                 

@@ -75,6 +75,7 @@ namespace LorbeRio
                 }
                 catch
                 {
+                    Close();
                 }
             }
             return isConnected;

@@ -112,6 +112,7 @@ namespace LorbeRio
                 txtWidth.Text = measure.DevMode.Width.ToString();
                 txtHeight.Text = measure.DevMode.Height.ToString();
             }
+            measure.Dispose();
         }
 
         private void btnSave_Click(object sender, EventArgs e)
@@ -327,8 +328,8 @@ namespace LorbeRio
 
         private void frmSettings_Load(object sender, EventArgs e)
         {
-            // Multi-edit leaves only the folder, password, gateway lists and multi-monitor box
-            // editable, which matches what Save copies in that mode plus the extra controls.
+            // Multi-edit leaves only the folder and password editable, which matches what Save
+            // copies in that mode.
             if (MultiEdit)
             {
                 txtName.Enabled = false;
@@ -346,6 +347,10 @@ namespace LorbeRio
                 cboKeyboard.Enabled = false;
                 chkUseGateway.Enabled = false;
                 txtGatewayHostname.Enabled = false;
+                cboGatewayUsageMethod.Enabled = false;
+                cboGatewayCredsSource.Enabled = false;
+                cboGatewayProfileUsageMethod.Enabled = false;
+                chkUseMultimon.Enabled = false;
             }
         }
 

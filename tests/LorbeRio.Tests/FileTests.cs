@@ -56,6 +56,14 @@ namespace LorbeRio.Tests
         UI.ChooseFile(file);
         ((ToolStripMenuItem)UI.Get(main, "importToolStripMenuItem")).PerformClick();
         Assert.Equal(new[] { "Lab", "Office" }, ((TreeView)UI.Get(main, "trvConnections")).Nodes.Cast<TreeNode>().Select(n => n.Text));
+        // A file that is no export is refused with a message
+        File.WriteAllText(file, "not an export");
+        string said = null;
+        UI.ChooseFile(file);
+        UI.Answer("OK", t => said = t);
+        ((ToolStripMenuItem)UI.Get(main, "importToolStripMenuItem")).PerformClick();
+        Assert.NotNull(said);
+        Assert.Equal(3, UI.Connections(main).Count);
       }
       using (frmMain main = UI.Start())
       {

@@ -23,8 +23,13 @@ namespace LorbeRio.Tests
         UI.Connections(main).Add(UI.Connection("Office", "alpha", "a"));
         UI.Save(main);
         Assert.DoesNotContain("alpha", System.IO.File.ReadAllText("Connections.dat"));
+        // Only the serialized list is stored, no unused buffer after it
+        Assert.EndsWith("</ArrayOfCConnection>", new CCrypto().DecryptText(System.IO.File.ReadAllText("Connections.dat"), (string)UI.Get(main, "password")), StringComparison.Ordinal);
         UI.Set(main, "connectionList", new List<CConnection>());
+        string said = null;
+        UI.Answer("OK", t => said = t);
         UI.Call(main, "LoadConnections", "another key");
+        Assert.NotNull(said);
         Assert.Empty(UI.Connections(main));
         UI.Call(main, "LoadConnections", UI.Get(main, "password"));
         Assert.Equal("alpha", UI.Connections(main).Single().Name);

@@ -91,6 +91,10 @@ namespace LorbeRio.Tests
         frmRDC session = UI.Open<frmRDC>();
         Assert.True(UI.Pump(() => session.IsDisposed));
         Assert.Equal(0, Open(main));
+        // A port that is no number closes the window at once and is not counted
+        UI.Call(main, "OpenConnection", false, UI.Connection("F", "m", "127.0.0.1:rdp"), null, false);
+        Assert.True(UI.Open<frmRDC>() == null || UI.Open<frmRDC>().IsDisposed);
+        Assert.Equal(0, Open(main));
       }
     }
 
@@ -129,7 +133,7 @@ namespace LorbeRio.Tests
         CConnection con = UI.Connection("F", "n", server.Address);
         con.Position = new Point(40, 30);
         UI.Call(main, "OpenConnection", false, con, null, false);
-        Assert.Contains("1: X: 40, Y: 30, W: 800, H: 630<br>", File.ReadAllText("log.htm"));
+        Assert.Contains("1: X: 40, Y: 30, W: 800, H: 600<br>", File.ReadAllText("log.htm"));
         server.Dispose();
         Assert.True(UI.Pump(() => Open(main) == 0));
       }

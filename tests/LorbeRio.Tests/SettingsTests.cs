@@ -184,13 +184,17 @@ namespace LorbeRio.Tests
         UI.Add(main, "Other", "gamma");
         UI.Add(main, "Old", "alpha", "beta");
         UI.Select(main, "Old");
+        bool enabled = true;
         UI.OnModal(f =>
         {
+          // Only what Save copies for a folder can be changed
+          enabled = new[] { "cboGatewayUsageMethod", "cboGatewayCredsSource", "cboGatewayProfileUsageMethod", "chkUseMultimon" }.Any(c => ((Control)UI.Get(f, c)).Enabled);
           ((TextBox)UI.Get(f, "txtFolder")).Text = "New";
           ((TextBox)UI.Get(f, "txtPassword")).Text = "secret";
           UI.Click(f, "Save");
         });
         ((ToolStripMenuItem)UI.Get(main, "editToolStripMenuItem")).PerformClick();
+        Assert.False(enabled);
         Assert.Equal(new[] { "New/alpha/secret", "New/beta/secret", "Other/gamma/" },
           UI.Connections(main).Select(c => c.Folder + "/" + c.Name + "/" + c.Password).OrderBy(x => x));
       }
@@ -217,6 +221,14 @@ namespace LorbeRio.Tests
       using (frmMain main = UI.Start())
       {
         Assert.Equal("beta", UI.Connections(main).Single().Name);
+        // The last one too
+        UI.Select(main, "Office", "beta");
+        UI.Answer("OK");
+        ((ToolStripMenuItem)UI.Get(main, "deleteToolStripMenuItem")).PerformClick();
+      }
+      using (frmMain main = UI.Start())
+      {
+        Assert.Empty(UI.Connections(main));
       }
     }
 
