@@ -29,7 +29,7 @@ namespace LorbeRio
             this.rdp.OcxState = ((System.Windows.Forms.AxHost.State)(resources.GetObject("rdp.OcxState")));
             this.rdp.Size = new System.Drawing.Size(212, 117);
             this.rdp.TabIndex = 0;
-            this.rdp.OnDisconnected += new AxMSTSCLib.IMsTscAxEvents_OnDisconnectedEventHandler(this.axMsRdpClient7NotSafeForScripting1_OnDisconnected);
+            this.rdp.OnDisconnected += new AxMSTSCLib.IMsTscAxEvents_OnDisconnectedEventHandler(this.rdp_OnDisconnected);
             this.rdp.OnEnterFullScreenMode += new System.EventHandler(this.rdp_OnEnterFullScreenMode);
             this.rdp.OnLeaveFullScreenMode += new System.EventHandler(this.rdp_OnLeaveFullScreenMode);
             this.rdp.Resize += new System.EventHandler(this.rdp_Resize);

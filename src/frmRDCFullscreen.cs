@@ -81,7 +81,7 @@ namespace LorbeRio
             return isConnected;
         }
 
-        private void axMsRdpClient7NotSafeForScripting1_OnDisconnected(object sender, IMsTscAxEvents_OnDisconnectedEvent e)
+        private void rdp_OnDisconnected(object sender, IMsTscAxEvents_OnDisconnectedEvent e)
         {
             Close();
         }
