@@ -267,10 +267,10 @@ namespace LorbeRio
         private void topLine1_MouseMove(object sender, MouseEventArgs e)
         {
             int leftPos = 0;
-            IntPtr intPtr = frmRDC.GetActiveWindow();
+            IntPtr activeWindow = frmRDC.GetActiveWindow();
 
             // Ignored unless in desktop mode with this form as the active window.
-            if (connection.Desktop && intPtr == this.Handle)
+            if (connection.Desktop && activeWindow == this.Handle)
             {
                 if (topBarMove || e.X < frmTopBar.Left || e.X > frmTopBar.Left + frmTopBar.Width)
                 {
