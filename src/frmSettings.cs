@@ -13,7 +13,7 @@ namespace LorbeRio
 
         public frmSettings(CConnection _connection, frmMain _parentForm)
         {
-            bool b = false;
+            bool resolutionSelected = false;
             // This gives the field a value before the resolution list is bound. Binding and
             // selecting raise SelectedValueChanged, which writes to connection.Resolution and
             // would otherwise fail on null.
@@ -27,12 +27,12 @@ namespace LorbeRio
             cboResolution.DataSource = _parentForm.DevModes.Modes;
             if (cboResolution.Items.Count > _connection.SelectedDevMode)
             {
-                // b records whether a stored resolution could be selected. If it is false, the
-                // first list entry is forced further down.
+                // Records whether a stored resolution could be selected. If not, the first list
+                // entry is forced further down.
                 cboResolution.SelectedItem = _connection.Resolution;
                 // Mono drops the selection for a size that is not listed; .NET keeps the first mode
                 if (cboResolution.SelectedIndex < 0 && _connection.Resolution != null) cboResolution.SelectedIndex = 0;
-                b = true;
+                resolutionSelected = true;
             }
 
             // From here on the handlers and Save work on the caller's object itself, so edits
@@ -64,7 +64,7 @@ namespace LorbeRio
 
             // This falls back to the first mode and shows the stored size in the width and height
             // boxes.
-            if (!b)
+            if (!resolutionSelected)
             {
                 cboResolution.SelectedIndex = 0;
                 txtWidth.Text = connection.Resolution.Width.ToString();
