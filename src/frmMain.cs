@@ -35,10 +35,10 @@ namespace LorbeRio
          {
             cb = 0;
             StateFlags = flags;
-            DeviceName = new string((char)32, 32);
-            DeviceString = new string((char)32, 128);
-            DeviceID = new string((char)32, 128);
-            DeviceKey = new string((char)32, 128);
+            DeviceName = new string(' ', 32);
+            DeviceString = new string(' ', 128);
+            DeviceID = new string(' ', 128);
+            DeviceKey = new string(' ', 128);
             cb = Marshal.SizeOf(this);
          }
       }
@@ -75,7 +75,7 @@ namespace LorbeRio
       private System.Windows.Forms.ToolStripMenuItem exportToolStripMenuItem;
       private System.Windows.Forms.ToolStripMenuItem importToolStripMenuItem;
       private System.Windows.Forms.ToolStripSeparator toolStripMenuItem2;
-      private System.Windows.Forms.ToolStripMenuItem dockToProcessbarToolStripMenuItem;
+      private System.Windows.Forms.ToolStripMenuItem dockToTaskbarToolStripMenuItem;
       private System.Windows.Forms.ToolStripMenuItem aboutToolStripMenuItem;
       private System.Windows.Forms.ToolStripMenuItem openFullscreenToolStripMenuItem;
       private System.Windows.Forms.ToolStripMenuItem exportToolStripMenuItem1;
@@ -1090,9 +1090,9 @@ namespace LorbeRio
             // For all display devices
             EnumDisplayDevices(screen.DeviceName, 0, ref monitor_name, 0);
             ToolStripMenuItem item = new ToolStripMenuItem();
-            item.Name = monitor_name.DeviceString.ToString().Trim();
+            item.Name = monitor_name.DeviceString.Trim();
             item.Tag = screen;
-            item.Text = monitor_name.DeviceString.ToString().Trim();
+            item.Text = monitor_name.DeviceString.Trim();
             item.Click += new EventHandler(this.MultiScreen_Click);
             item.MouseEnter += new EventHandler(this.sub_MouseEnter);
             item.MouseLeave += new EventHandler(this.sub_MouseLeave);
@@ -1410,7 +1410,7 @@ namespace LorbeRio
          this.importToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
          this.backupToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
          this.toolStripMenuItem2 = new System.Windows.Forms.ToolStripSeparator();
-         this.dockToProcessbarToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+         this.dockToTaskbarToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
          this.dockLeft = new System.Windows.Forms.ToolStripMenuItem();
          this.dockRight = new System.Windows.Forms.ToolStripMenuItem();
          this.closeToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -1557,7 +1557,7 @@ namespace LorbeRio
             this.importToolStripMenuItem,
             this.backupToolStripMenuItem,
             this.toolStripMenuItem2,
-            this.dockToProcessbarToolStripMenuItem,
+            this.dockToTaskbarToolStripMenuItem,
             this.closeToolStripMenuItem});
          this.fileToolStripMenuItem.Name = "fileToolStripMenuItem";
          this.fileToolStripMenuItem.Size = new System.Drawing.Size(37, 20);
@@ -1601,14 +1601,14 @@ namespace LorbeRio
          this.toolStripMenuItem2.Name = "toolStripMenuItem2";
          this.toolStripMenuItem2.Size = new System.Drawing.Size(160, 6);
          // 
-         // dockToProcessbarToolStripMenuItem
+         // dockToTaskbarToolStripMenuItem
          // 
-         this.dockToProcessbarToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+         this.dockToTaskbarToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.dockLeft,
             this.dockRight});
-         this.dockToProcessbarToolStripMenuItem.Name = "dockToProcessbarToolStripMenuItem";
-         this.dockToProcessbarToolStripMenuItem.Size = new System.Drawing.Size(163, 22);
-         this.dockToProcessbarToolStripMenuItem.Text = "Dock to Taskbar";
+         this.dockToTaskbarToolStripMenuItem.Name = "dockToTaskbarToolStripMenuItem";
+         this.dockToTaskbarToolStripMenuItem.Size = new System.Drawing.Size(163, 22);
+         this.dockToTaskbarToolStripMenuItem.Text = "Dock to Taskbar";
          // 
          // dockLeft
          // 
