@@ -7,7 +7,7 @@ namespace LorbeRio.Tests
   using System.Xml.Serialization;
   using Xunit;
 
-  // Jobs 9-11: export, import, backup and restore through the File and context menus
+  // Export, import, backup and restore through the File and context menus
   public class FileTests
   {
     static List<CConnection> Read(string path)

@@ -11,7 +11,7 @@ namespace LorbeRio.Tests
   using System.Windows.Forms;
   using Xunit;
 
-  // Jobs 12-14 and the encrypted connections file
+  // Docking, the context menu, About, the update check and the encrypted connections file
   public class MainWindowTests
   {
     [Fact]

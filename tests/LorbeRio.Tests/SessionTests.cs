@@ -7,7 +7,7 @@ namespace LorbeRio.Tests
   using AxMSTSCLib;
   using Xunit;
 
-  // Jobs 5-8, 15 and 16: sessions through frmMain's own OpenConnection, the top bar, the screens list
+  // Sessions through frmMain's own OpenConnection, the top bar, the screens list, the log and the close guard
   public class SessionTests
   {
     static int Open(frmMain main)

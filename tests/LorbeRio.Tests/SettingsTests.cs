@@ -4,7 +4,7 @@ namespace LorbeRio.Tests
   using System.Windows.Forms;
   using Xunit;
 
-  // Jobs 2-4: new, edit and delete through the main window, and the settings dialog's rules
+  // New, edit and delete through the main window, and the settings dialog's rules
   public class SettingsTests
   {
     [Fact]
