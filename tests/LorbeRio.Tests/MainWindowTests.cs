@@ -113,12 +113,20 @@ namespace LorbeRio.Tests
       HttpListener http = new HttpListener();
       http.Prefixes.Add("http://localhost:" + port + "/");
       http.Start();
+      // Every request is answered: an earlier window's timer may ask too
       new Thread(delegate ()
       {
-        HttpListenerContext context = http.GetContext();
-        byte[] body = System.Text.Encoding.ASCII.GetBytes(served);
-        context.Response.OutputStream.Write(body, 0, body.Length);
-        context.Response.Close();
+        try
+        {
+          while (true)
+          {
+            HttpListenerContext context = http.GetContext();
+            byte[] body = System.Text.Encoding.ASCII.GetBytes(served);
+            context.Response.OutputStream.Write(body, 0, body.Length);
+            context.Response.Close();
+          }
+        }
+        catch (Exception) { }
       }) { IsBackground = true }.Start();
       Properties.Settings.Default["Version"] = "http://localhost:" + port + "/version.txt";
       Properties.Settings.Default["Download"] = "http://localhost:" + port + "/download";
