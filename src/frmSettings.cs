@@ -10,6 +10,8 @@ namespace LorbeRio
         private bool multiEdit;
         private frmMain parentForm;
         bool edit = false;
+        // Set when a check refused the entry on Save
+        bool refused;
 
         public frmSettings(CConnection _connection, frmMain _parentForm)
         {
@@ -20,6 +22,13 @@ namespace LorbeRio
             connection = new CConnection();
             parentForm = _parentForm;
             InitializeComponent();
+            // Mono closes the dialog as soon as the button sets OK, before Save's checks run: there
+            // OK is set after them, unless a check refused the entry
+            if (Type.GetType("Mono.Runtime") != null)
+            {
+                btnSave.DialogResult = System.Windows.Forms.DialogResult.None;
+                btnSave.Click += delegate { if (!refused) DialogResult = System.Windows.Forms.DialogResult.OK; refused = false; };
+            }
             cmbColorDepth.DataSource = Enum.GetValues(typeof(CConnection.Colors));
             if (_parentForm.DevModes == null) _parentForm.DevModes = new CDevModes();
             // Setting DataSource selects the first mode and fires the resolution handlers. At this
@@ -274,6 +283,7 @@ namespace LorbeRio
             if (DialogResult == System.Windows.Forms.DialogResult.Abort)
             {
                 e.Cancel = true;
+                refused = true;
             }
         }
 

@@ -44,10 +44,12 @@ namespace LorbeRio.Tests
         bool keptOpen = false;
         UI.OnModal(f =>
         {
+          bool closed = false;
+          f.FormClosed += delegate { closed = true; };
           UI.Fill(f, "office", "ALPHA", "x", "Desktop");
           UI.Answer("OK", t => said = t);
           UI.Click(f, "Save");
-          keptOpen = f.Visible;
+          keptOpen = !closed;
           UI.Click(f, "Cancel");
         });
         ((ToolStripMenuItem)UI.Get(main, "newToolStripMenuItem1")).PerformClick();
@@ -113,10 +115,12 @@ namespace LorbeRio.Tests
         bool keptOpen = false;
         UI.OnModal(f =>
         {
+          bool closed = false;
+          f.FormClosed += delegate { closed = true; };
           UI.Fill(f, "F", "n", "s", "Custom", "", "");
           UI.Answer("OK", t => said = t);
           UI.Click(f, "Save");
-          keptOpen = f.Visible;
+          keptOpen = !closed;
           UI.Click(f, "Cancel");
         });
         ((ToolStripMenuItem)UI.Get(main, "newToolStripMenuItem1")).PerformClick();
